@@ -40,7 +40,7 @@ internal unsafe partial class Module1
         value = (uint)(*(int*)holder);
         if (value != 0u)
         {
-            fsu(value);
+            fsu((std.tg*)value);
         }
     }
 
@@ -639,7 +639,7 @@ internal unsafe partial class Module1
     {
         std.at* targetText;
         std.at* sourceText;
-        fsb((std.fc*)((byte*)target + 4L), (std.fc*)((byte*)source + 4L));
+        MoveAssignVector((std.fc*)((byte*)target + 4L), (std.fc*)((byte*)source + 4L));
         sourceText = (std.at*)((byte*)source + 16L);
         targetText = (std.at*)((byte*)target + 16L);
         if ((byte*)targetText != (byte*)sourceText)

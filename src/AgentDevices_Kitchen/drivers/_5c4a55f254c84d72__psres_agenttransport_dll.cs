@@ -27,7 +27,7 @@ internal partial class Module1
             }
         }
 
-        *(int*)a = _Block;
+        *(int*)a = (int)_Block;
         if (_Block == null) {
             _com_issue_error(-2147024882);
         }
@@ -253,15 +253,15 @@ internal partial class Module1
         std.at* _Right_ptr;
         std.at* _Tmp0;
 
-        _Right_ptr = *(int*)((nint)_Right + 8);
+        _Right_ptr = (std.at*)*(int*)((nint)_Right + 8);
         *(int*)((nint)_Right + 8) = 0;
-        _Tmp0 = *(int*)((nint)_Right + 4);
+        _Tmp0 = (std.at*)*(int*)((nint)_Right + 4);
         *(int*)((nint)_Right + 4) = 0;
-        _Tmp = *(int*)_Right;
+        _Tmp = (std.at*)*(int*)_Right;
         *(int*)_Right = 0;
-        *(int*)a = _Tmp;
-        *(int*)((nint)a + 4) = _Tmp0;
-        *(int*)((nint)a + 8) = _Right_ptr;
+        *(int*)a = (int)_Tmp;
+        *(int*)((nint)a + 4) = (int)_Tmp0;
+        *(int*)((nint)a + 8) = (int)_Right_ptr;
         return a;
     }
 
@@ -300,15 +300,15 @@ internal partial class Module1
         Protocol.ParameterExecute* _Right_ptr;
         Protocol.ParameterExecute* _Tmp0;
 
-        _Right_ptr = *(int*)((nint)_Right + 8);
+        _Right_ptr = (Protocol.ParameterExecute*)*(int*)((nint)_Right + 8);
         *(int*)((nint)_Right + 8) = 0;
-        _Tmp0 = *(int*)((nint)_Right + 4);
+        _Tmp0 = (Protocol.ParameterExecute*)*(int*)((nint)_Right + 4);
         *(int*)((nint)_Right + 4) = 0;
-        _Tmp = *(int*)_Right;
+        _Tmp = (Protocol.ParameterExecute*)*(int*)_Right;
         *(int*)_Right = 0;
-        *(int*)a = _Tmp;
-        *(int*)((nint)a + 4) = _Tmp0;
-        *(int*)((nint)a + 8) = _Right_ptr;
+        *(int*)a = (int)_Tmp;
+        *(int*)((nint)a + 4) = (int)_Tmp0;
+        *(int*)((nint)a + 8) = (int)_Right_ptr;
         return a;
     }
 
@@ -323,15 +323,15 @@ internal partial class Module1
         Protocol.RequiredParameter* _Right_ptr;
         Protocol.RequiredParameter* _Tmp0;
 
-        _Right_ptr = *(int*)((nint)_Right + 8);
+        _Right_ptr = (Protocol.RequiredParameter*)*(int*)((nint)_Right + 8);
         *(int*)((nint)_Right + 8) = 0;
-        _Tmp0 = *(int*)((nint)_Right + 4);
+        _Tmp0 = (Protocol.RequiredParameter*)*(int*)((nint)_Right + 4);
         *(int*)((nint)_Right + 4) = 0;
-        _Tmp = *(int*)_Right;
+        _Tmp = (Protocol.RequiredParameter*)*(int*)_Right;
         *(int*)_Right = 0;
-        *(int*)a = _Tmp;
-        *(int*)((nint)a + 4) = _Tmp0;
-        *(int*)((nint)a + 8) = _Right_ptr;
+        *(int*)a = (int)_Tmp;
+        *(int*)((nint)a + 4) = (int)_Tmp0;
+        *(int*)((nint)a + 8) = (int)_Right_ptr;
         return a;
     }
 
@@ -364,7 +364,7 @@ internal partial class Module1
         std.at* _Parg,
         std._Container_base0* _Pvector)
     {
-        *(int*)a = _Parg;
+        *(int*)a = (int)_Parg;
         return a;
     }
 
@@ -373,7 +373,7 @@ internal partial class Module1
         std.zm* _Pnode,
         std.zn* _Plist)
     {
-        *(int*)a = _Pnode;
+        *(int*)a = (int)_Pnode;
         return a;
     }
 
@@ -382,7 +382,7 @@ internal partial class Module1
         Protocol.CashRegisterVatData* _Parg,
         std._Container_base0* _Pvector)
     {
-        *(int*)a = _Parg;
+        *(int*)a = (int)_Parg;
         return a;
     }
 
@@ -391,7 +391,7 @@ internal partial class Module1
         std.zk* _Pnode,
         std.zl* _Plist)
     {
-        *(int*)a = _Pnode;
+        *(int*)a = (int)_Pnode;
         return a;
     }
 
@@ -400,7 +400,7 @@ internal partial class Module1
         std.po* _Pnode,
         std.pp* _Plist)
     {
-        *(int*)a = _Pnode;
+        *(int*)a = (int)_Pnode;
         return a;
     }
 
@@ -430,7 +430,7 @@ internal partial class Module1
         int _Oldsize = *(int*)((nint)a + 4);
         _Unused = (uint)((_Oldsize - _Start) / 104);
         if (_Newsize > _Unused) {
-            _Dest = _Start;
+            _Dest = (Protocol.CashRegisterVatData*)_Start;
             if ((nint)_Dest != _Oldsize) {
                 do {
                     AssignVatData(_Dest, _First);
@@ -445,8 +445,8 @@ internal partial class Module1
             return;
         }
 
-        _Dest_ptr = (int)(_Newsize * 104u) + _Start;
-        _Mid = _Start;
+        _Dest_ptr = (Protocol.CashRegisterVatData*)((int)(_Newsize * 104u) + _Start);
+        _Mid = (Protocol.CashRegisterVatData*)_Start;
         _Count = _Newsize;
         _Mid_ptr = _First;
         if (_Newsize != 0u) {
@@ -459,7 +459,7 @@ internal partial class Module1
             } while (_Count != 0u);
         }
 
-        _Dest0 = *(int*)((nint)a + 4);
+        _Dest0 = (Protocol.CashRegisterVatData*)*(int*)((nint)a + 4);
         _Mid0 = _Dest_ptr;
         if ((nint)_Dest_ptr != (nint)_Dest0) {
             do {
@@ -469,7 +469,7 @@ internal partial class Module1
             } while ((nint)_Mid0 != (nint)_Dest0);
         }
 
-        *(int*)((nint)a + 4) = _Dest_ptr;
+        *(int*)((nint)a + 4) = (int)_Dest_ptr;
     }
 
     internal static unsafe std.at* EmplaceBackString(std.fc* a, std.at* b)
@@ -486,7 +486,7 @@ internal partial class Module1
             int _Tmp;
             _Tmp = *(int*)_Ptr;
             *(int*)_Ptr = _Tmp + 24;
-            return _Tmp;
+            return (std.at*)_Tmp;
         }
 
         return fxj(a, _Count, b);
@@ -513,7 +513,7 @@ internal partial class Module1
         int _Oldsize = *(int*)((nint)a + 4);
         _Unused = (uint)(_Oldsize - _Start >> 6);
         if (_Newsize > _Unused) {
-            _Dest = _Start;
+            _Dest = (Protocol.SupportedCommand*)_Start;
             if ((nint)_Dest != _Oldsize) {
                 do {
                     AssignSupportedCommand(_Dest, _First);
@@ -528,8 +528,8 @@ internal partial class Module1
             return;
         }
 
-        _Dest_ptr = (int)(_Newsize * 64u) + _Start;
-        _Mid = _Start;
+        _Dest_ptr = (Protocol.SupportedCommand*)((int)(_Newsize * 64u) + _Start);
+        _Mid = (Protocol.SupportedCommand*)_Start;
         _Count = _Newsize;
         _Mid_ptr = _First;
         if (_Newsize != 0u) {
@@ -542,7 +542,7 @@ internal partial class Module1
             } while (_Count != 0u);
         }
 
-        _Dest0 = *(int*)((nint)a + 4);
+        _Dest0 = (Protocol.SupportedCommand*)*(int*)((nint)a + 4);
         _Mid0 = _Dest_ptr;
         if ((nint)_Dest_ptr != (nint)_Dest0) {
             do {
@@ -552,7 +552,7 @@ internal partial class Module1
             } while ((nint)_Mid0 != (nint)_Dest0);
         }
 
-        *(int*)((nint)a + 4) = _Dest_ptr;
+        *(int*)((nint)a + 4) = (int)_Dest_ptr;
     }
 
     internal static unsafe Protocol.SupportedCommand* EmplaceBackSupportedCommand(std.tg* a, Protocol.SupportedCommand* b)
@@ -569,7 +569,7 @@ internal partial class Module1
             int _Tmp;
             _Tmp = *(int*)_Ptr;
             *(int*)_Ptr = _Tmp + 64;
-            return _Tmp;
+            return (Protocol.SupportedCommand*)_Tmp;
         }
 
         return fxl(a, _Count, b);
@@ -596,7 +596,7 @@ internal partial class Module1
         int _Oldsize = *(int*)((nint)a + 4);
         _Unused = (uint)((_Oldsize - _Start) / 72);
         if (_Newsize > _Unused) {
-            _Dest = _Start;
+            _Dest = (Protocol.FiscalRegisterTaxItem*)_Start;
             if ((nint)_Dest != _Oldsize) {
                 do {
                     AssignTaxItem(_Dest, _First);
@@ -611,8 +611,8 @@ internal partial class Module1
             return;
         }
 
-        _Dest_ptr = (int)(_Newsize * 72u) + _Start;
-        _Mid = _Start;
+        _Dest_ptr = (Protocol.FiscalRegisterTaxItem*)((int)(_Newsize * 72u) + _Start);
+        _Mid = (Protocol.FiscalRegisterTaxItem*)_Start;
         _Count = _Newsize;
         _Mid_ptr = _First;
         if (_Newsize != 0u) {
@@ -625,7 +625,7 @@ internal partial class Module1
             } while (_Count != 0u);
         }
 
-        _Dest0 = *(int*)((nint)a + 4);
+        _Dest0 = (Protocol.FiscalRegisterTaxItem*)*(int*)((nint)a + 4);
         _Mid0 = _Dest_ptr;
         if ((nint)_Dest_ptr != (nint)_Dest0) {
             do {
@@ -635,7 +635,7 @@ internal partial class Module1
             } while ((nint)_Mid0 != (nint)_Dest0);
         }
 
-        *(int*)((nint)a + 4) = _Dest_ptr;
+        *(int*)((nint)a + 4) = (int)_Dest_ptr;
     }
 
     internal static unsafe Protocol.FiscalRegisterPaymentTypeInfo* EmplaceBackPaymentTypeInfo(std.ti* a, Protocol.FiscalRegisterPaymentTypeInfo* b)
@@ -652,7 +652,7 @@ internal partial class Module1
             int _Tmp;
             _Tmp = *(int*)_Ptr;
             *(int*)_Ptr = _Tmp + 56;
-            return _Tmp;
+            return (Protocol.FiscalRegisterPaymentTypeInfo*)_Tmp;
         }
 
         return fxn(a, _Count, b);
@@ -690,9 +690,9 @@ internal partial class Module1
     internal static unsafe std.zo* BuyHeadNode(std.zw* _Al)
     {
         std.zo* _Pnode = AllocateNodes(_Al, 1u);
-        *(int*)_Pnode = _Pnode;
-        *(int*)((nint)_Pnode + 4) = _Pnode;
-        *(int*)((nint)_Pnode + 8) = _Pnode;
+        *(int*)_Pnode = (int)_Pnode;
+        *(int*)((nint)_Pnode + 4) = (int)_Pnode;
+        *(int*)((nint)_Pnode + 8) = (int)_Pnode;
         *(sbyte*)((nint)_Pnode + 12) = 1;
         *(sbyte*)((nint)_Pnode + 13) = 1;
         return _Pnode;
@@ -702,9 +702,9 @@ internal partial class Module1
     internal static unsafe std.po* BuyHeadNode(std.pz* _Al)
     {
         std.po* _Pnode = AllocateNodes(_Al, 1u);
-        *(int*)_Pnode = _Pnode;
-        *(int*)((nint)_Pnode + 4) = _Pnode;
-        *(int*)((nint)_Pnode + 8) = _Pnode;
+        *(int*)_Pnode = (int)_Pnode;
+        *(int*)((nint)_Pnode + 4) = (int)_Pnode;
+        *(int*)((nint)_Pnode + 8) = (int)_Pnode;
         *(sbyte*)((nint)_Pnode + 12) = 1;
         *(sbyte*)((nint)_Pnode + 13) = 1;
         return _Pnode;
@@ -762,7 +762,7 @@ internal partial class Module1
     /// <summary>Уничтожает объект</summary>
     internal static unsafe void DestroySettingsHolder(std.aan* a)
     {
-        SparkDriverSettings* _Ptr = *(int*)((nint)a + 12);
+        SparkDriverSettings* _Ptr = (SparkDriverSettings*)*(int*)((nint)a + 12);
         if (_Ptr != null) {
             fwa(_Ptr);
             delete((void*)_Ptr, 168u);
@@ -772,7 +772,7 @@ internal partial class Module1
     /// <summary>Уничтожает объект</summary>
     internal static unsafe void DestroySettingsPointer(std.aao* a)
     {
-        SparkDriverSettings* _Ptr = *(int*)a;
+        SparkDriverSettings* _Ptr = (SparkDriverSettings*)*(int*)a;
         if (_Ptr != null) {
             fwa(_Ptr);
             delete((void*)_Ptr, 168u);
@@ -898,7 +898,7 @@ internal partial class Module1
     {
         uint _Capacity = (uint)(*(int*)((nint)a + 4));
         if (_Capacity != 0u) {
-            delete(_Capacity, 48u);
+            delete((void*)_Capacity, 48u);
         }
     }
 
@@ -906,7 +906,7 @@ internal partial class Module1
     {
         uint _Capacity = (uint)(*(int*)((nint)a + 4));
         if (_Capacity != 0u) {
-            delete(_Capacity, 44u);
+            delete((void*)_Capacity, 44u);
         }
     }
 
@@ -916,8 +916,8 @@ internal partial class Module1
         Protocol.CashRegisterVatData* _Ptr;
 
         _Ptr = fmj((std.tn*)a, _Newcapacity);
-        *(int*)a = _Ptr;
-        *(int*)((nint)a + 4) = _Ptr;
+        *(int*)a = (int)_Ptr;
+        *(int*)((nint)a + 4) = (int)_Ptr;
         *(int*)((nint)a + 8) = (int)((int)_Newcapacity * 104 + (nint)_Ptr);
         return;
     }
@@ -928,8 +928,8 @@ internal partial class Module1
         Protocol.SupportedCommand* _Ptr;
 
         _Ptr = AllocateCommands((std.to*)a, _Newcapacity);
-        *(int*)a = _Ptr;
-        *(int*)((nint)a + 4) = _Ptr;
+        *(int*)a = (int)_Ptr;
+        *(int*)((nint)a + 4) = (int)_Ptr;
         *(int*)((nint)a + 8) = (int)((int)_Newcapacity * 64 + (nint)_Ptr);
         return;
     }
@@ -958,8 +958,8 @@ internal partial class Module1
         Protocol.FiscalRegisterTaxItem* _Ptr;
 
         _Ptr = fmn((std.tp*)a, _Newcapacity);
-        *(int*)a = _Ptr;
-        *(int*)((nint)a + 4) = _Ptr;
+        *(int*)a = (int)_Ptr;
+        *(int*)((nint)a + 4) = (int)_Ptr;
         *(int*)((nint)a + 8) = (int)((int)_Newcapacity * 72 + (nint)_Ptr);
         return;
     }
@@ -1031,7 +1031,7 @@ internal partial class Module1
                 EraseTree(a, _Al, (std.zk*)*(int*)((nint)_Rootnode + 8));
 
                 std.zk* _Next = _Rootnode;
-                _Rootnode = *(int*)_Rootnode;
+                _Rootnode = (std.zk*)*(int*)_Rootnode;
 
                 delete((void*)_Next, 24u);
             } while (*(sbyte*)((nint)_Rootnode + 13) == 0);
@@ -1049,9 +1049,9 @@ internal partial class Module1
                 EraseTree(a, _Al, (std.zm*)*(int*)((nint)_Rootnode + 8));
 
                 std.zm* _Next = _Rootnode;
-                _Rootnode = *(int*)_Rootnode;
+                _Rootnode = (std.zm*)*(int*)_Rootnode;
 
-                fzw(_Al, _Next);
+                DestroyBstrNode(_Al, _Next);
             } while (*(sbyte*)((nint)_Rootnode + 13) == 0);
         }
     }
@@ -1066,7 +1066,7 @@ internal partial class Module1
                 EraseTree(a, _Al, (std.zo*)*(int*)((nint)_Rootnode + 8));
 
                 std.zo* _Next = _Rootnode;
-                _Rootnode = *(int*)_Rootnode;
+                _Rootnode = (std.zo*)*(int*)_Rootnode;
 
                 fzy(_Al, _Next);
             } while (*(sbyte*)((nint)_Rootnode + 13) == 0);
@@ -1084,9 +1084,9 @@ internal partial class Module1
                 EraseTree(a, _Al, (std.po*)*(int*)((nint)_Rootnode + 8));
 
                 std.po* _Next = _Rootnode;
-                _Rootnode = *(int*)_Rootnode;
+                _Rootnode = (std.po*)*(int*)_Rootnode;
 
-                gac(_Al, _Next);
+                DestroyPfNode(_Al, _Next);
             } while (*(sbyte*)((nint)_Rootnode + 13) == 0);
         }
     }
@@ -1112,10 +1112,10 @@ internal partial class Module1
         int _Oldsize = *(int*)((nint)a + 4);
         _Unused = (uint)((_Oldsize - _Start) / 100);
         if (_Newsize > _Unused) {
-            _Dest = _Start;
+            _Dest = (Protocol.RequiredParameter*)_Start;
             if ((nint)_Dest != _Oldsize) {
                 do {
-                    fyb(_Dest, _First);
+                    AssignRequiredParameter(_Dest, _First);
 
                     _Dest = (Protocol.RequiredParameter*)((nint)_Dest + 100);
                     _First = (Protocol.RequiredParameter*)((nint)_First + 100);
@@ -1127,13 +1127,13 @@ internal partial class Module1
             return;
         }
 
-        _Dest_ptr = (int)(_Newsize * 100u) + _Start;
-        _Mid = _Start;
+        _Dest_ptr = (Protocol.RequiredParameter*)((int)(_Newsize * 100u) + _Start);
+        _Mid = (Protocol.RequiredParameter*)_Start;
         _Count = _Newsize;
         _Mid_ptr = _First;
         if (_Newsize != 0u) {
             do {
-                fyb(_Mid, _Mid_ptr);
+                AssignRequiredParameter(_Mid, _Mid_ptr);
 
                 _Mid = (Protocol.RequiredParameter*)((nint)_Mid + 100);
                 _Mid_ptr = (Protocol.RequiredParameter*)((nint)_Mid_ptr + 100);
@@ -1141,7 +1141,7 @@ internal partial class Module1
             } while (_Count != 0u);
         }
 
-        _Dest0 = *(int*)((nint)a + 4);
+        _Dest0 = (Protocol.RequiredParameter*)*(int*)((nint)a + 4);
         _Mid0 = _Dest_ptr;
         if ((nint)_Dest_ptr != (nint)_Dest0) {
             do {
@@ -1151,6 +1151,6 @@ internal partial class Module1
             } while ((nint)_Mid0 != (nint)_Dest0);
         }
 
-        *(int*)((nint)a + 4) = _Dest_ptr;
+        *(int*)((nint)a + 4) = (int)_Dest_ptr;
     }
 }

@@ -1,0 +1,6 @@
+namespace Resto.CashServer.Devices.CashRegisters.PosnetThermal
+{
+    internal class PosnetThermalImpl
+    {
+    }
+}
