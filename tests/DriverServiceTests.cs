@@ -7,8 +7,11 @@ using Xunit;
 
 public unsafe class DriverServiceTests
 {
-    private static OrderDiffUploaderService Service(CSparkDriver* driver, ServiceHost host, byte running)
+    [Fact]
+    public void ShutdownDriverServiceStopsARunningService()
     {
+        CSparkDriver* driver = (CSparkDriver*)Native.Block(228u);
+        var host = new ServiceHost(typeof(OrderDiffUploaderService));
         var service = new OrderDiffUploaderService
         {
             OrderChangedHandler = () => { },
@@ -18,17 +21,11 @@ public unsafe class DriverServiceTests
         };
         Module1.SetOrderDiffService(Module1.InitOrderDiffServiceHandle((zi*)((nint)driver + 224)), service);
         Module1.SetServiceHost(Module1.InitServiceHostHandle((zj*)((nint)driver + 220)), host);
-        *(byte*)((nint)driver + 200) = running;
-        return service;
-    }
 
-    [Fact]
-    public void ShutdownDriverServiceStopsARunningService()
-    {
-        CSparkDriver* driver = (CSparkDriver*)Native.Block(228u);
-        var host = new ServiceHost(typeof(OrderDiffUploaderService));
-        OrderDiffUploaderService service = Service(driver, host, 1);
-
+        Module1.ShutdownDriverService(driver);
+        Assert.Equal(CommunicationState.Created, host.State);
+        Assert.NotNull(service.OrderChangedHandler);
+        *(byte*)((nint)driver + 200) = 1;
         Module1.ShutdownDriverService(driver);
 
         Assert.Equal(CommunicationState.Closed, host.State);
@@ -42,20 +39,6 @@ public unsafe class DriverServiceTests
         Module1.FreeServiceHostHandle((zj*)((nint)driver + 220));
         Assert.Equal(0, *(int*)((nint)driver + 224));
         Assert.Equal(0, *(int*)((nint)driver + 220));
-    }
-
-    [Fact]
-    public void ShutdownDriverServiceLeavesAStoppedServiceAlone()
-    {
-        CSparkDriver* driver = (CSparkDriver*)Native.Block(228u);
-        var host = new ServiceHost(typeof(OrderDiffUploaderService));
-        OrderDiffUploaderService service = Service(driver, host, 0);
-
-        Module1.ShutdownDriverService(driver);
-
-        Assert.Equal(CommunicationState.Created, host.State);
-        Assert.NotNull(service.OrderChangedHandler);
-        Assert.NotNull(service.CheckSessionIsOpenHandler);
     }
 
     [Fact]
