@@ -434,7 +434,7 @@ internal unsafe partial class Module1
 
     internal static _bstr_t.Data_t* fhg(_bstr_t.Data_t* a, char* s, bool _Copy)
     {
-        *(int*)a = (int)s;
+        *(int*)a = (int)(_Copy ? SysAllocString(s) : s);
         *(int*)((nint)a + 4) = 0;
         *(int*)((nint)a + 8) = 1;
         return a;

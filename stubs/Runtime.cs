@@ -1,7 +1,7 @@
 // Stand-in for the runtime under the driver: the C runtime heap (operator new and delete), the
-// vector length error, and the Windows and OLE calls the module makes (SysFreeString,
-// VariantClear, ReleaseMutex, _com_issue_error). Blocks come from one region reserved below
-// 2 GiB, since the records keep their pointers in 4-byte ints.
+// vector length error, and the Windows and OLE calls the module makes (SysAllocString,
+// SysFreeString, VariantClear, ReleaseMutex, _com_issue_error). Blocks come from one region
+// reserved below 2 GiB, since the records keep their pointers in 4-byte ints.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
@@ -94,6 +94,23 @@ internal unsafe partial class Module1
     internal static void _com_issue_error(int hr)
     {
         Marshal.ThrowExceptionForHR(hr);
+    }
+
+    internal static char* SysAllocString(char* text)
+    {
+        if (text == null)
+        {
+            return null;
+        }
+        int length = 0;
+        while (text[length] != '\0')
+        {
+            length++;
+        }
+        char* bstr = (char*)((nint)@new((uint)(4 + length * 2 + 2)) + 4);
+        *(int*)((nint)bstr - 4) = length * 2;
+        System.Buffer.MemoryCopy(text, bstr, length * 2 + 2, length * 2 + 2);
+        return bstr;
     }
 
     internal static void SysFreeString(char* bstr)

@@ -26,6 +26,22 @@ public unsafe class BstrTests
     }
 
     [Fact]
+    public void DataWithTheCopyFlagReleasesItsOwnCopy()
+    {
+        char* owned = Native.Bstr("owned");
+        int data = Native.Block(12u);
+        Module1.fhg((_bstr_t.Data_t*)data, owned, true);
+        int copy = *(int*)data;
+        Assert.NotEqual((int)owned, copy);
+        Assert.Equal("owned", new string((char*)copy));
+
+        Module1.fhh((uint)data);
+
+        Native.AssertFreed(16u, copy - 4, data);
+        Assert.Equal("owned", new string(owned));
+    }
+
+    [Fact]
     public void DestroyBstrHolderDropsItsText()
     {
         std.xv* holder = (std.xv*)Native.Block(8u);
