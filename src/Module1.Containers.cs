@@ -7,7 +7,7 @@ internal partial class Module1
 
         uint _Code = (uint)(*(int*)a);
         if (_Code != 0u) {
-            fhh(_Code);
+            ReleaseBstrData(_Code);
             *(int*)a = 0;
         }
 
@@ -15,7 +15,7 @@ internal partial class Module1
         var deleteOnThrow = true;
         try {
             if (_Ptr != null) {
-                _Block = fhg(_Ptr, s, false);
+                _Block = InitBstrData(_Ptr, s, false);
                 deleteOnThrow = false;
             } else {
                 _Block = null;
@@ -40,12 +40,12 @@ internal partial class Module1
 
     internal static unsafe void DestroyXmlNodeList(Xml.CXmlNodeList* a)
     {
-        fue((std.pp*)a, (std.pz*)a);
+        FreeTree((std.pp*)a, (std.pz*)a);
     }
 
     internal static unsafe void DestroyAgentDocument(Protocol.AgentDocument* a)
     {
-        egc((std.fc*)((nint)a + 4));
+        ReleaseStringVector((std.fc*)((nint)a + 4));
     }
 
     /// <summary>Назначает содержимое/move</summary>
@@ -66,7 +66,7 @@ internal partial class Module1
         _bstr_t* _Bstr = (_bstr_t*)((nint)a + 4);
         uint _Data = (uint)(*(int*)_Bstr);
         if (_Data != 0u) {
-            fhh(_Data);
+            ReleaseBstrData(_Data);
             *(int*)_Bstr = 0;
         }
     }
@@ -88,7 +88,7 @@ internal partial class Module1
     {
         uint _Capacity = (uint)(*(int*)((nint)a + 4));
         if (_Capacity != 0u) {
-            edc(_Capacity);
+            FreeBlock(_Capacity);
         }
     }
 
@@ -96,7 +96,7 @@ internal partial class Module1
     {
         uint _Capacity = (uint)(*(int*)((nint)a + 4));
         if (_Capacity != 0u) {
-            edc(_Capacity);
+            FreeBlock(_Capacity);
         }
     }
 
@@ -104,7 +104,7 @@ internal partial class Module1
     {
         uint _Capacity = (uint)(*(int*)((nint)a + 4));
         if (_Capacity != 0u) {
-            edc(_Capacity);
+            FreeBlock(_Capacity);
         }
     }
 
@@ -112,7 +112,7 @@ internal partial class Module1
     {
         uint _Capacity = (uint)(*(int*)((nint)a + 4));
         if (_Capacity != 0u) {
-            edc(_Capacity);
+            FreeBlock(_Capacity);
         }
     }
 
@@ -120,25 +120,25 @@ internal partial class Module1
     {
         uint _Capacity = (uint)(*(int*)((nint)a + 4));
         if (_Capacity != 0u) {
-            edc(_Capacity);
+            FreeBlock(_Capacity);
         }
     }
 
     internal static unsafe void DestroyTree(std.zd* a)
     {
-        ftq((std.zl*)a, (std.zu*)a);
+        FreeTree((std.zl*)a, (std.zu*)a);
     }
 
     internal static unsafe void DestroyTree(std.ze* a)
     {
-        fts((std.zn*)a, (std.zv*)a);
+        FreeTree((std.zn*)a, (std.zv*)a);
     }
 
     internal static unsafe void ReleaseStorage(std.yr* a)
     {
         uint _Capacity = (uint)(*(int*)((nint)a + 4));
         if (_Capacity != 0u) {
-            edc(_Capacity);
+            FreeBlock(_Capacity);
         }
     }
 
@@ -226,7 +226,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyVatDataVector(std.te* a)
     {
-        fst(a);
+        ReleaseVatDataVector(a);
     }
 
     /// <summary>Назначает содержимое/move</summary>
@@ -236,7 +236,7 @@ internal partial class Module1
             return a;
         }
 
-        egc(a);
+        ReleaseStringVector(a);
 
         *(int*)a = *(int*)_Right;
         *(int*)((nint)a + 4) = *(int*)((nint)_Right + 4);
@@ -281,17 +281,17 @@ internal partial class Module1
 
     internal static unsafe void DestroySupportedCommandVector(std.tg* a)
     {
-        fsu(a);
+        ReleaseSupportedCommandVector(a);
     }
 
     internal static unsafe void DestroyTaxItemVector(std.th* a)
     {
-        fsv(a);
+        ReleaseTaxItemVector(a);
     }
 
     internal static unsafe void DestroyPaymentTypeVector(std.ti* a)
     {
-        fsw(a);
+        ReleasePaymentTypeVector(a);
     }
 
     internal static unsafe std.tj* MoveConstructParameterVector(std.tj* a, std.tj* _Right)
@@ -314,7 +314,7 @@ internal partial class Module1
 
     internal static unsafe void DestroyRequiredParameterVector(std.tk* a)
     {
-        fak(a);
+        ReleaseRequiredParameterVector(a);
     }
 
     internal static unsafe std.tk* MoveConstructRequiredParameterVector(std.tk* a, std.tk* _Right)
@@ -339,7 +339,7 @@ internal partial class Module1
     {
         uint _Capacity = (uint)(*(int*)((nint)a + 4));
         if (_Capacity != 0u) {
-            edc(_Capacity);
+            FreeBlock(_Capacity);
         }
     }
 
@@ -347,7 +347,7 @@ internal partial class Module1
     {
         uint _Capacity = (uint)(*(int*)((nint)a + 4));
         if (_Capacity != 0u) {
-            edc(_Capacity);
+            FreeBlock(_Capacity);
         }
     }
 
@@ -355,7 +355,7 @@ internal partial class Module1
     {
         uint _Capacity = (uint)(*(int*)((nint)a + 4));
         if (_Capacity != 0u) {
-            edc(_Capacity);
+            FreeBlock(_Capacity);
         }
     }
 
@@ -415,8 +415,8 @@ internal partial class Module1
         int _Start = *(int*)a;
         var _Unused_capacity = (uint)((*(int*)((nint)a + 8) - _Start) / 104);
         if (_Newsize > _Unused_capacity) {
-            fvg(a, _Newsize);
-            *(int*)((nint)a + 4) = fxi(_First, _Newsize, *(int*)a, (std.tn*)a);
+            ClearAndReserveVatData(a, _Newsize);
+            *(int*)((nint)a + 4) = CopyConstructVatDataRange(_First, _Newsize, *(int*)a, (std.tn*)a);
             return;
         }
 
@@ -440,7 +440,7 @@ internal partial class Module1
                 } while ((nint)_Dest != (nint)(nuint)(uint)(*(int*)((nint)a + 4)));
             }
 
-            *(int*)((nint)a + 4) = fxi(_First, _Newsize - _Unused,
+            *(int*)((nint)a + 4) = CopyConstructVatDataRange(_First, _Newsize - _Unused,
             *(int*)((nint)a + 4), (std.tn*)a);
             return;
         }
@@ -463,7 +463,7 @@ internal partial class Module1
         _Mid0 = _Dest_ptr;
         if ((nint)_Dest_ptr != (nint)_Dest0) {
             do {
-                fmd(_Mid0, 0u);
+                DestroyVatData(_Mid0, 0u);
 
                 _Mid0 = (Protocol.CashRegisterVatData*)((nint)_Mid0 + 104);
             } while ((nint)_Mid0 != (nint)_Dest0);
@@ -482,14 +482,14 @@ internal partial class Module1
         _Count = (uint)(*(int*)_My_data);
         if (_Count != *(int*)((nint)a + 8)) {
             _Ptr = (std.at**)_My_data;
-            efs(*(int*)_Ptr, b);
+            CopyConstructString(*(int*)_Ptr, b);
             int _Tmp;
             _Tmp = *(int*)_Ptr;
             *(int*)_Ptr = _Tmp + 24;
             return (std.at*)_Tmp;
         }
 
-        return fxj(a, _Count, b);
+        return EmplaceReallocateString(a, _Count, b);
     }
 
     internal static unsafe void AssignSupportedCommandRange(std.tg* a, Protocol.SupportedCommand* _First, uint _Newsize)
@@ -498,8 +498,8 @@ internal partial class Module1
         int _Start = *(int*)a;
         var _Unused_capacity = (uint)(*(int*)((nint)a + 8) - _Start >> 6);
         if (_Newsize > _Unused_capacity) {
-            fvh(a, _Newsize);
-            *(int*)((nint)a + 4) = fxk(_First, _Newsize, *(int*)a, (std.to*)a);
+            ClearAndReserveSupportedCommands(a, _Newsize);
+            *(int*)((nint)a + 4) = CopyConstructSupportedCommandRange(_First, _Newsize, *(int*)a, (std.to*)a);
             return;
         }
 
@@ -523,7 +523,7 @@ internal partial class Module1
                 } while ((nint)_Dest != (nint)(nuint)(uint)(*(int*)((nint)a + 4)));
             }
 
-            *(int*)((nint)a + 4) = fxk(_First, _Newsize - _Unused,
+            *(int*)((nint)a + 4) = CopyConstructSupportedCommandRange(_First, _Newsize - _Unused,
             *(int*)((nint)a + 4), (std.to*)a);
             return;
         }
@@ -546,7 +546,7 @@ internal partial class Module1
         _Mid0 = _Dest_ptr;
         if ((nint)_Dest_ptr != (nint)_Dest0) {
             do {
-                fqk(_Mid0);
+                DestroySupportedCommand(_Mid0);
 
                 _Mid0 = (Protocol.SupportedCommand*)((nint)_Mid0 + 64);
             } while ((nint)_Mid0 != (nint)_Dest0);
@@ -565,14 +565,14 @@ internal partial class Module1
         _Count = (uint)(*(int*)_My_data);
         if (_Count != *(int*)((nint)a + 8)) {
             _Ptr = (Protocol.SupportedCommand**)_My_data;
-            gum(*(int*)_Ptr, b);
+            CopyConstructSupportedCommand(*(int*)_Ptr, b);
             int _Tmp;
             _Tmp = *(int*)_Ptr;
             *(int*)_Ptr = _Tmp + 64;
             return (Protocol.SupportedCommand*)_Tmp;
         }
 
-        return fxl(a, _Count, b);
+        return EmplaceReallocateSupportedCommand(a, _Count, b);
     }
 
     internal static unsafe void AssignTaxItemRange(std.th* a, Protocol.FiscalRegisterTaxItem* _First, uint _Newsize)
@@ -581,8 +581,8 @@ internal partial class Module1
         int _Start = *(int*)a;
         var _Unused_capacity = (uint)((*(int*)((nint)a + 8) - _Start) / 72);
         if (_Newsize > _Unused_capacity) {
-            fvi(a, _Newsize);
-            *(int*)((nint)a + 4) = fxm(_First, _Newsize, *(int*)a, (std.tp*)a);
+            ClearAndReserveTaxItems(a, _Newsize);
+            *(int*)((nint)a + 4) = CopyConstructTaxItemRange(_First, _Newsize, *(int*)a, (std.tp*)a);
             return;
         }
 
@@ -606,7 +606,7 @@ internal partial class Module1
                 } while ((nint)_Dest != (nint)(nuint)(uint)(*(int*)((nint)a + 4)));
             }
 
-            *(int*)((nint)a + 4) = fxm(_First, _Newsize - _Unused,
+            *(int*)((nint)a + 4) = CopyConstructTaxItemRange(_First, _Newsize - _Unused,
             *(int*)((nint)a + 4), (std.tp*)a);
             return;
         }
@@ -629,7 +629,7 @@ internal partial class Module1
         _Mid0 = _Dest_ptr;
         if ((nint)_Dest_ptr != (nint)_Dest0) {
             do {
-                fme(_Mid0, 0u);
+                DestroyTaxItem(_Mid0, 0u);
 
                 _Mid0 = (Protocol.FiscalRegisterTaxItem*)((nint)_Mid0 + 72);
             } while ((nint)_Mid0 != (nint)_Dest0);
@@ -648,14 +648,14 @@ internal partial class Module1
         _Count = (uint)(*(int*)_My_data);
         if (_Count != *(int*)((nint)a + 8)) {
             _Ptr = (Protocol.FiscalRegisterPaymentTypeInfo**)_My_data;
-            gas(*(int*)_Ptr, b);
+            CopyConstructPaymentTypeInfo(*(int*)_Ptr, b);
             int _Tmp;
             _Tmp = *(int*)_Ptr;
             *(int*)_Ptr = _Tmp + 56;
             return (Protocol.FiscalRegisterPaymentTypeInfo*)_Tmp;
         }
 
-        return fxn(a, _Count, b);
+        return EmplaceReallocatePaymentTypeInfo(a, _Count, b);
     }
 
     /// <summary>поэлементно уничтожает без освобождения</summary>
@@ -666,7 +666,7 @@ internal partial class Module1
     {
         if ((nint)_First != (nint)_Last) {
             do {
-                fqk(_First);
+                DestroySupportedCommand(_First);
                 _First = (Protocol.SupportedCommand*)((nint)_First + 64);
             } while ((nint)_First != (nint)_Last);
         }
@@ -680,7 +680,7 @@ internal partial class Module1
     {
         if ((nint)_First != (nint)_Last) {
             do {
-                fxz(_First, 0u);
+                DestroyPaymentTypeInfo(_First, 0u);
                 _First = (Protocol.FiscalRegisterPaymentTypeInfo*)((nint)_First + 56);
             } while ((nint)_First != (nint)_Last);
         }
@@ -726,9 +726,9 @@ internal partial class Module1
         Protocol.FiscalRegisterTaxItem* a,
         Protocol.FiscalRegisterTaxItem* A_0)
     {
-        efq((std.at*)((nint)a + 8), (std.at*)((nint)A_0 + 8));
+        AssignString((std.at*)((nint)a + 8), (std.at*)((nint)A_0 + 8));
         *(double*)((nint)a + 32) = *(double*)((nint)A_0 + 32);
-        efq((std.at*)((nint)a + 40), (std.at*)((nint)A_0 + 40));
+        AssignString((std.at*)((nint)a + 40), (std.at*)((nint)A_0 + 40));
         *(byte*)((nint)a + 64) = *(byte*)((nint)A_0 + 64);
         *(byte*)((nint)a + 65) = *(byte*)((nint)A_0 + 65);
         return a;
@@ -737,8 +737,8 @@ internal partial class Module1
     /// <summary>Назначает содержимое</summary>
     internal static unsafe Protocol.SupportedCommand* AssignSupportedCommand(Protocol.SupportedCommand* a, Protocol.SupportedCommand* A_0)
     {
-        efq((std.at*)((nint)a + 4), (std.at*)((nint)A_0 + 4));
-        efq((std.at*)((nint)a + 28), (std.at*)((nint)A_0 + 28));
+        AssignString((std.at*)((nint)a + 4), (std.at*)((nint)A_0 + 4));
+        AssignString((std.at*)((nint)a + 28), (std.at*)((nint)A_0 + 28));
 
         std.tk* _Right = (std.tk*)((nint)A_0 + 52);
         std.tk* _Left = (std.tk*)((nint)a + 52);
@@ -755,7 +755,7 @@ internal partial class Module1
     {
         uint _Count = (uint)(*(int*)((nint)a + 4));
         if (_Count != 0u) {
-            fue(_Count, *(int*)a);
+            DestroyPfNode(_Count, *(int*)a);
         }
     }
 
@@ -764,7 +764,7 @@ internal partial class Module1
     {
         SparkDriverSettings* _Ptr = (SparkDriverSettings*)*(int*)((nint)a + 12);
         if (_Ptr != null) {
-            fwa(_Ptr);
+            DestroySettings(_Ptr);
             delete((void*)_Ptr, 168u);
         }
     }
@@ -774,7 +774,7 @@ internal partial class Module1
     {
         SparkDriverSettings* _Ptr = (SparkDriverSettings*)*(int*)a;
         if (_Ptr != null) {
-            fwa(_Ptr);
+            DestroySettings(_Ptr);
             delete((void*)_Ptr, 168u);
         }
     }
@@ -782,14 +782,14 @@ internal partial class Module1
     internal static unsafe std.zk* AllocateNodes(std.zu* a, uint _Count)
     {
         if (_Count > 178956970u) {
-            ecx();
+            _Xlength_error();
         }
 
         uint _Bytes = _Count * 24u;
 
         void* _Ptr;
         if (_Bytes >= 4096u) {
-            _Ptr = eke(_Bytes);
+            _Ptr = AllocateLargeBlock(_Bytes);
         } else if (_Bytes != 0u) {
             _Ptr = @new(_Bytes);
         } else {
@@ -802,14 +802,14 @@ internal partial class Module1
     internal static unsafe std.zm* AllocateNodes(std.zv* a, uint _Count)
     {
         if (_Count > 178956970u) {
-            ecx();
+            _Xlength_error();
         }
 
         uint _Bytes = _Count * 24u;
 
         void* _Ptr;
         if (_Bytes >= 4096u) {
-            _Ptr = eke(_Bytes);
+            _Ptr = AllocateLargeBlock(_Bytes);
         } else if (_Bytes != 0u) {
             _Ptr = @new(_Bytes);
         } else {
@@ -822,14 +822,14 @@ internal partial class Module1
     internal static unsafe std.zo* AllocateNodes(std.zw* a, uint _Count)
     {
         if (_Count > 97612893u) {
-            ecx();
+            _Xlength_error();
         }
 
         uint _Bytes = _Count * 44u;
 
         void* _Ptr;
         if (_Bytes >= 4096u) {
-            _Ptr = eke(_Bytes);
+            _Ptr = AllocateLargeBlock(_Bytes);
         } else if (_Bytes != 0u) {
             _Ptr = @new(_Bytes);
         } else {
@@ -842,14 +842,14 @@ internal partial class Module1
     internal static unsafe std.po* AllocateNodes(std.pz* a, uint _Count)
     {
         if (_Count > 89478485u) {
-            ecx();
+            _Xlength_error();
         }
 
         uint _Bytes = _Count * 48u;
 
         void* _Ptr;
         if (_Bytes >= 4096u) {
-            _Ptr = eke(_Bytes);
+            _Ptr = AllocateLargeBlock(_Bytes);
         } else if (_Bytes != 0u) {
             _Ptr = @new(_Bytes);
         } else {
@@ -915,7 +915,7 @@ internal partial class Module1
     {
         Protocol.CashRegisterVatData* _Ptr;
 
-        _Ptr = fmj((std.tn*)a, _Newcapacity);
+        _Ptr = AllocateVatData((std.tn*)a, _Newcapacity);
         *(int*)a = (int)_Ptr;
         *(int*)((nint)a + 4) = (int)_Ptr;
         *(int*)((nint)a + 8) = (int)((int)_Newcapacity * 104 + (nint)_Ptr);
@@ -957,7 +957,7 @@ internal partial class Module1
     {
         Protocol.FiscalRegisterTaxItem* _Ptr;
 
-        _Ptr = fmn((std.tp*)a, _Newcapacity);
+        _Ptr = AllocateTaxItems((std.tp*)a, _Newcapacity);
         *(int*)a = (int)_Ptr;
         *(int*)((nint)a + 4) = (int)_Ptr;
         *(int*)((nint)a + 8) = (int)((int)_Newcapacity * 72 + (nint)_Ptr);
@@ -967,14 +967,14 @@ internal partial class Module1
     internal static unsafe Protocol.SupportedCommand* AllocateCommands(std.to* a, uint _Count)
     {
         if (_Count > 67108863u) {
-            ecx();
+            _Xlength_error();
         }
 
         uint _Bytes = _Count * 64u;
 
         void* _Ptr;
         if (_Bytes >= 4096u) {
-            _Ptr = eke(_Bytes);
+            _Ptr = AllocateLargeBlock(_Bytes);
         } else if (_Bytes != 0u) {
             _Ptr = @new(_Bytes);
         } else {
@@ -1068,7 +1068,7 @@ internal partial class Module1
                 std.zo* _Next = _Rootnode;
                 _Rootnode = (std.zo*)*(int*)_Rootnode;
 
-                fzy(_Al, _Next);
+                DestroyZoNode(_Al, _Next);
             } while (*(sbyte*)((nint)_Rootnode + 13) == 0);
         }
     }
@@ -1097,8 +1097,8 @@ internal partial class Module1
         int _Start = *(int*)a;
         var _Unused_capacity = (uint)((*(int*)((nint)a + 8) - _Start) / 100);
         if (_Newsize > _Unused_capacity) {
-            fyx(a, _Newsize);
-            *(int*)((nint)a + 4) = gaj(_First, _Newsize, *(int*)a, (std.tm*)a);
+            ClearAndReserveRequiredParameters(a, _Newsize);
+            *(int*)((nint)a + 4) = CopyConstructRequiredParameterRange(_First, _Newsize, *(int*)a, (std.tm*)a);
             return;
         }
 
@@ -1122,7 +1122,7 @@ internal partial class Module1
                 } while ((nint)_Dest != (nint)(nuint)(uint)(*(int*)((nint)a + 4)));
             }
 
-            *(int*)((nint)a + 4) = gaj(_First, _Newsize - _Unused,
+            *(int*)((nint)a + 4) = CopyConstructRequiredParameterRange(_First, _Newsize - _Unused,
             *(int*)((nint)a + 4), (std.tm*)a);
             return;
         }
@@ -1145,7 +1145,7 @@ internal partial class Module1
         _Mid0 = _Dest_ptr;
         if ((nint)_Dest_ptr != (nint)_Dest0) {
             do {
-                fgv(_Mid0);
+                DestroyRequiredParameter(_Mid0);
 
                 _Mid0 = (Protocol.RequiredParameter*)((nint)_Mid0 + 100);
             } while ((nint)_Mid0 != (nint)_Dest0);

@@ -5,10 +5,10 @@ internal unsafe partial class Module1
 {
     internal static Protocol.RequiredParameter* AssignRequiredParameter(Protocol.RequiredParameter* target, Protocol.RequiredParameter* source)
     {
-        efq((std.at*)((byte*)target + 4L), (std.at*)((byte*)source + 4L));
-        efq((std.at*)((byte*)target + 28L), (std.at*)((byte*)source + 28L));
-        efq((std.at*)((byte*)target + 52L), (std.at*)((byte*)source + 52L));
-        efq((std.at*)((byte*)target + 76L), (std.at*)((byte*)source + 76L));
+        AssignString((std.at*)((byte*)target + 4L), (std.at*)((byte*)source + 4L));
+        AssignString((std.at*)((byte*)target + 28L), (std.at*)((byte*)source + 28L));
+        AssignString((std.at*)((byte*)target + 52L), (std.at*)((byte*)source + 52L));
+        AssignString((std.at*)((byte*)target + 76L), (std.at*)((byte*)source + 76L));
         return target;
     }
 
@@ -27,7 +27,7 @@ internal unsafe partial class Module1
         {
             do
             {
-                fqk(current);
+                DestroySupportedCommand(current);
                 current = (Protocol.SupportedCommand*)((byte*)current + 64L);
             }
             while ((byte*)current != (byte*)end);
@@ -40,7 +40,7 @@ internal unsafe partial class Module1
         value = (uint)(*(int*)holder);
         if (value != 0u)
         {
-            fsu((std.tg*)value);
+            ReleaseSupportedCommandVector((std.tg*)value);
         }
     }
 
@@ -68,13 +68,13 @@ internal unsafe partial class Module1
         void* block;
         if (_Count > 76695844u)
         {
-            ecx();
+            _Xlength_error();
         }
         uint size;
         size = _Count * 56u;
         if (size >= 4096u)
         {
-            block = eke(size);
+            block = AllocateLargeBlock(size);
         }
         else if (size != 0u)
         {
@@ -461,7 +461,7 @@ internal unsafe partial class Module1
         data = (uint)(*(int*)text);
         if (data != 0u)
         {
-            fhh(data);
+            ReleaseBstrData(data);
             *(int*)text = 0;
         }
         delete(_Ptr, 24u);
@@ -469,7 +469,7 @@ internal unsafe partial class Module1
 
     internal static void DestroyPfNode(std.pz* _Al, std.po* _Ptr)
     {
-        fya((std.pf*)((byte*)_Ptr + 16L), 0u);
+        DestroyPf((std.pf*)((byte*)_Ptr + 16L), 0u);
         delete(_Ptr, 48u);
     }
 
@@ -660,7 +660,7 @@ internal unsafe partial class Module1
         {
             do
             {
-                fxz(current, 0u);
+                DestroyPaymentTypeInfo(current, 0u);
                 current = (Protocol.FiscalRegisterPaymentTypeInfo*)((byte*)current + 56L);
             }
             while ((byte*)current != (byte*)end);
@@ -673,7 +673,7 @@ internal unsafe partial class Module1
         node = (Wrappers.nq.nr*)(*(int*)holder);
         if (node != null)
         {
-            gbb(node);
+            DestroyNr(node);
             delete(node, 48u);
         }
     }
@@ -947,7 +947,7 @@ internal unsafe partial class Module1
 
     internal static void ClearAcb(std.acb* tree)
     {
-        ged((std.acm*)tree, (std.acq*)tree);
+        FreeTree((std.acm*)tree, (std.acq*)tree);
     }
 
     internal static void ReleaseAca(std.aca* holder)
@@ -956,7 +956,7 @@ internal unsafe partial class Module1
         value = (uint)(*(int*)((byte*)holder + 4L));
         if (value != 0u)
         {
-            edc(value);
+            FreeBlock(value);
         }
     }
 
@@ -1025,7 +1025,7 @@ internal unsafe partial class Module1
 
     internal static void InitAch(std.ach* tree)
     {
-        *(int*)tree = (int)geg((std.acq*)tree);
+        *(int*)tree = (int)BuyHeadNode((std.acq*)tree);
     }
 
     internal static void EraseAclTree(std.acm* tree, std.acq* _Al, std.acl* _Rootnode)

@@ -1,6 +1,6 @@
 internal unsafe partial class Module1
 {
-    internal static void efq(std.at* a, std.at* _Right)
+    internal static void AssignString(std.at* a, std.at* _Right)
     {
         if (a == _Right) {
             return;
@@ -53,19 +53,19 @@ internal unsafe partial class Module1
         return _Left_size < _Right_size ? -1 : _Left_size > _Right_size ? 1 : 0;
     }
 
-    internal static void efs(int a, std.at* _Right)
+    internal static void CopyConstructString(int a, std.at* _Right)
     {
         *(uint*)(a + 16) = 0u;
         *(uint*)(a + 20) = 15u;
         *(byte*)a = 0;
-        efq((std.at*)a, _Right);
+        AssignString((std.at*)a, _Right);
     }
 
-    internal static void gum(int a, Protocol.SupportedCommand* _Right)
+    internal static void CopyConstructSupportedCommand(int a, Protocol.SupportedCommand* _Right)
     {
         *(int*)a = *(int*)_Right;
-        efs(a + 4, (std.at*)((nint)_Right + 4));
-        efs(a + 28, (std.at*)((nint)_Right + 28));
+        CopyConstructString(a + 4, (std.at*)((nint)_Right + 4));
+        CopyConstructString(a + 28, (std.at*)((nint)_Right + 28));
         *(int*)(a + 52) = 0;
         *(int*)(a + 56) = 0;
         *(int*)(a + 60) = 0;
@@ -73,22 +73,22 @@ internal unsafe partial class Module1
         AssignRequiredParameterRange((std.tk*)(a + 52), (Protocol.RequiredParameter*)_First, (uint)((*(int*)((nint)_Right + 56) - _First) / 100));
     }
 
-    internal static void gas(int a, Protocol.FiscalRegisterPaymentTypeInfo* _Right)
+    internal static void CopyConstructPaymentTypeInfo(int a, Protocol.FiscalRegisterPaymentTypeInfo* _Right)
     {
         *(int*)a = *(int*)_Right;
-        efs(a + 4, (std.at*)((nint)_Right + 4));
-        efs(a + 28, (std.at*)((nint)_Right + 28));
+        CopyConstructString(a + 4, (std.at*)((nint)_Right + 4));
+        CopyConstructString(a + 28, (std.at*)((nint)_Right + 28));
         *(int*)(a + 52) = *(int*)((nint)_Right + 52);
     }
 
-    internal static void fqk(Protocol.SupportedCommand* a)
+    internal static void DestroySupportedCommand(Protocol.SupportedCommand* a)
     {
-        fak((std.tk*)((nint)a + 52));
+        ReleaseRequiredParameterVector((std.tk*)((nint)a + 52));
         egi((std.at*)((nint)a + 28));
         egi((std.at*)((nint)a + 4));
     }
 
-    internal static void fgv(Protocol.RequiredParameter* a)
+    internal static void DestroyRequiredParameter(Protocol.RequiredParameter* a)
     {
         egi((std.at*)((nint)a + 76));
         egi((std.at*)((nint)a + 52));
@@ -96,77 +96,77 @@ internal unsafe partial class Module1
         egi((std.at*)((nint)a + 4));
     }
 
-    internal static void fme(Protocol.FiscalRegisterTaxItem* a, uint _Flags)
+    internal static void DestroyTaxItem(Protocol.FiscalRegisterTaxItem* a, uint _Flags)
     {
         egi((std.at*)((nint)a + 40));
         egi((std.at*)((nint)a + 8));
     }
 
-    internal static void fmd(Protocol.CashRegisterVatData* a, uint _Flags)
+    internal static void DestroyVatData(Protocol.CashRegisterVatData* a, uint _Flags)
     {
-        fme((Protocol.FiscalRegisterTaxItem*)a, 0u);
+        DestroyTaxItem((Protocol.FiscalRegisterTaxItem*)a, 0u);
     }
 
-    internal static void fxz(Protocol.FiscalRegisterPaymentTypeInfo* a, uint _Flags)
+    internal static void DestroyPaymentTypeInfo(Protocol.FiscalRegisterPaymentTypeInfo* a, uint _Flags)
     {
         egi((std.at*)((nint)a + 28));
         egi((std.at*)((nint)a + 4));
     }
 
-    internal static void fvg(std.te* a, uint _Newsize)
+    internal static void ClearAndReserveVatData(std.te* a, uint _Newsize)
     {
         if (_Newsize > 41297762u) {
-            ecx();
+            _Xlength_error();
         }
 
         uint _Oldcapacity = (uint)((*(int*)((nint)a + 8) - *(int*)a) / 104);
         uint _Newcapacity = _Oldcapacity > 41297762u - (_Oldcapacity >> 1) ? 41297762u : _Oldcapacity + (_Oldcapacity >> 1);
-        fst(a);
+        ReleaseVatDataVector(a);
         BuyVatDataStorage(a, _Newcapacity < _Newsize ? _Newsize : _Newcapacity);
     }
 
-    internal static void fvh(std.tg* a, uint _Newsize)
+    internal static void ClearAndReserveSupportedCommands(std.tg* a, uint _Newsize)
     {
         if (_Newsize > 67108863u) {
-            ecx();
+            _Xlength_error();
         }
 
         uint _Newcapacity = CalculateGrowth(a, _Newsize);
-        fsu(a);
+        ReleaseSupportedCommandVector(a);
         BuySupportedCommandStorage(a, _Newcapacity);
     }
 
-    internal static void fvi(std.th* a, uint _Newsize)
+    internal static void ClearAndReserveTaxItems(std.th* a, uint _Newsize)
     {
         if (_Newsize > 59652323u) {
-            ecx();
+            _Xlength_error();
         }
 
         uint _Oldcapacity = (uint)((*(int*)((nint)a + 8) - *(int*)a) / 72);
         uint _Newcapacity = _Oldcapacity > 59652323u - (_Oldcapacity >> 1) ? 59652323u : _Oldcapacity + (_Oldcapacity >> 1);
-        fsv(a);
+        ReleaseTaxItemVector(a);
         BuyTaxItemStorage(a, _Newcapacity < _Newsize ? _Newsize : _Newcapacity);
     }
 
-    internal static void fyx(std.tk* a, uint _Newsize)
+    internal static void ClearAndReserveRequiredParameters(std.tk* a, uint _Newsize)
     {
         if (_Newsize > 42949672u) {
-            ecx();
+            _Xlength_error();
         }
 
         uint _Newcapacity = CalculateTkGrowth(a, _Newsize);
-        fak(a);
+        ReleaseRequiredParameterVector(a);
         uint _Bytes = _Newcapacity * 100u;
-        int _Ptr = (int)(_Bytes >= 4096u ? eke(_Bytes) : @new(_Bytes));
+        int _Ptr = (int)(_Bytes >= 4096u ? AllocateLargeBlock(_Bytes) : @new(_Bytes));
         *(int*)a = _Ptr;
         *(int*)((nint)a + 4) = _Ptr;
         *(int*)((nint)a + 8) = _Ptr + (int)_Bytes;
     }
 
-    internal static int fxi(Protocol.CashRegisterVatData* _First, uint _Count, int _Dest, std.tn* _Al)
+    internal static int CopyConstructVatDataRange(Protocol.CashRegisterVatData* _First, uint _Count, int _Dest, std.tn* _Al)
     {
         for (; _Count != 0u; _Count--) {
-            fxm((Protocol.FiscalRegisterTaxItem*)_First, 1u, _Dest, (std.tp*)_Al);
+            CopyConstructTaxItemRange((Protocol.FiscalRegisterTaxItem*)_First, 1u, _Dest, (std.tp*)_Al);
             *(byte*)(_Dest + 72) = *(byte*)((nint)_First + 72);
             *(double*)(_Dest + 80) = *(double*)((nint)_First + 80);
             *(byte*)(_Dest + 88) = *(byte*)((nint)_First + 88);
@@ -178,10 +178,10 @@ internal unsafe partial class Module1
         return _Dest;
     }
 
-    internal static int fxk(Protocol.SupportedCommand* _First, uint _Count, int _Dest, std.to* _Al)
+    internal static int CopyConstructSupportedCommandRange(Protocol.SupportedCommand* _First, uint _Count, int _Dest, std.to* _Al)
     {
         for (; _Count != 0u; _Count--) {
-            gum(_Dest, _First);
+            CopyConstructSupportedCommand(_Dest, _First);
             _Dest += 64;
             _First = (Protocol.SupportedCommand*)((nint)_First + 64);
         }
@@ -189,13 +189,13 @@ internal unsafe partial class Module1
         return _Dest;
     }
 
-    internal static int fxm(Protocol.FiscalRegisterTaxItem* _First, uint _Count, int _Dest, std.tp* _Al)
+    internal static int CopyConstructTaxItemRange(Protocol.FiscalRegisterTaxItem* _First, uint _Count, int _Dest, std.tp* _Al)
     {
         for (; _Count != 0u; _Count--) {
             *(int*)_Dest = *(int*)_First;
-            efs(_Dest + 8, (std.at*)((nint)_First + 8));
+            CopyConstructString(_Dest + 8, (std.at*)((nint)_First + 8));
             *(double*)(_Dest + 32) = *(double*)((nint)_First + 32);
-            efs(_Dest + 40, (std.at*)((nint)_First + 40));
+            CopyConstructString(_Dest + 40, (std.at*)((nint)_First + 40));
             *(byte*)(_Dest + 64) = *(byte*)((nint)_First + 64);
             *(byte*)(_Dest + 65) = *(byte*)((nint)_First + 65);
             _Dest += 72;
@@ -205,14 +205,14 @@ internal unsafe partial class Module1
         return _Dest;
     }
 
-    internal static int gaj(Protocol.RequiredParameter* _First, uint _Count, int _Dest, std.tm* _Al)
+    internal static int CopyConstructRequiredParameterRange(Protocol.RequiredParameter* _First, uint _Count, int _Dest, std.tm* _Al)
     {
         for (; _Count != 0u; _Count--) {
             *(int*)_Dest = *(int*)_First;
-            efs(_Dest + 4, (std.at*)((nint)_First + 4));
-            efs(_Dest + 28, (std.at*)((nint)_First + 28));
-            efs(_Dest + 52, (std.at*)((nint)_First + 52));
-            efs(_Dest + 76, (std.at*)((nint)_First + 76));
+            CopyConstructString(_Dest + 4, (std.at*)((nint)_First + 4));
+            CopyConstructString(_Dest + 28, (std.at*)((nint)_First + 28));
+            CopyConstructString(_Dest + 52, (std.at*)((nint)_First + 52));
+            CopyConstructString(_Dest + 76, (std.at*)((nint)_First + 76));
             _Dest += 100;
             _First = (Protocol.RequiredParameter*)((nint)_First + 100);
         }
@@ -220,66 +220,66 @@ internal unsafe partial class Module1
         return _Dest;
     }
 
-    internal static Protocol.CashRegisterVatData* fmj(std.tn* a, uint _Count)
+    internal static Protocol.CashRegisterVatData* AllocateVatData(std.tn* a, uint _Count)
     {
         if (_Count > 41297762u) {
-            ecx();
+            _Xlength_error();
         }
 
         uint _Bytes = _Count * 104u;
-        return (Protocol.CashRegisterVatData*)(_Bytes >= 4096u ? eke(_Bytes) : _Bytes != 0u ? @new(_Bytes) : null);
+        return (Protocol.CashRegisterVatData*)(_Bytes >= 4096u ? AllocateLargeBlock(_Bytes) : _Bytes != 0u ? @new(_Bytes) : null);
     }
 
-    internal static Protocol.FiscalRegisterTaxItem* fmn(std.tp* a, uint _Count)
+    internal static Protocol.FiscalRegisterTaxItem* AllocateTaxItems(std.tp* a, uint _Count)
     {
         if (_Count > 59652323u) {
-            ecx();
+            _Xlength_error();
         }
 
         uint _Bytes = _Count * 72u;
-        return (Protocol.FiscalRegisterTaxItem*)(_Bytes >= 4096u ? eke(_Bytes) : _Bytes != 0u ? @new(_Bytes) : null);
+        return (Protocol.FiscalRegisterTaxItem*)(_Bytes >= 4096u ? AllocateLargeBlock(_Bytes) : _Bytes != 0u ? @new(_Bytes) : null);
     }
 
-    internal static void fst(std.te* a)
+    internal static void ReleaseVatDataVector(std.te* a)
     {
         for (int _Ptr = *(int*)a; _Ptr != *(int*)((nint)a + 4); _Ptr += 104) {
-            fmd((Protocol.CashRegisterVatData*)_Ptr, 0u);
+            DestroyVatData((Protocol.CashRegisterVatData*)_Ptr, 0u);
         }
 
         FreeVectorStorage((int*)a);
     }
 
-    internal static void fsu(std.tg* a)
+    internal static void ReleaseSupportedCommandVector(std.tg* a)
     {
         DestroySupportedCommands((std.aax*)a);
         FreeVectorStorage((int*)a);
     }
 
-    internal static void fsv(std.th* a)
+    internal static void ReleaseTaxItemVector(std.th* a)
     {
         for (int _Ptr = *(int*)a; _Ptr != *(int*)((nint)a + 4); _Ptr += 72) {
-            fme((Protocol.FiscalRegisterTaxItem*)_Ptr, 0u);
+            DestroyTaxItem((Protocol.FiscalRegisterTaxItem*)_Ptr, 0u);
         }
 
         FreeVectorStorage((int*)a);
     }
 
-    internal static void fsw(std.ti* a)
+    internal static void ReleasePaymentTypeVector(std.ti* a)
     {
         DestroyPaymentTypes((std.abi*)a);
         FreeVectorStorage((int*)a);
     }
 
-    internal static void fak(std.tk* a)
+    internal static void ReleaseRequiredParameterVector(std.tk* a)
     {
         for (int _Ptr = *(int*)a; _Ptr != *(int*)((nint)a + 4); _Ptr += 100) {
-            fgv((Protocol.RequiredParameter*)_Ptr);
+            DestroyRequiredParameter((Protocol.RequiredParameter*)_Ptr);
         }
 
         FreeVectorStorage((int*)a);
     }
 
-    internal static void egc(std.fc* a)
+    internal static void ReleaseStringVector(std.fc* a)
     {
         for (int _Ptr = *(int*)a; _Ptr != *(int*)((nint)a + 4); _Ptr += 24) {
             egi((std.at*)_Ptr);
@@ -296,49 +296,49 @@ internal unsafe partial class Module1
         *(a + 2) = 0;
     }
 
-    internal static std.at* fxj(std.fc* a, uint _Whereptr, std.at* _Val)
+    internal static std.at* EmplaceReallocateString(std.fc* a, uint _Whereptr, std.at* _Val)
     {
         uint _Oldsize = (uint)((*(int*)((nint)a + 4) - *(int*)a) / 24);
         if (_Oldsize == 178956970u) {
-            ecx();
+            _Xlength_error();
         }
 
         uint _Oldcapacity = (uint)((*(int*)((nint)a + 8) - *(int*)a) / 24);
         uint _Newcapacity = _Oldcapacity > 178956970u - (_Oldcapacity >> 1) ? 178956970u : _Oldcapacity + (_Oldcapacity >> 1);
         _Newcapacity = _Newcapacity <= _Oldsize ? _Oldsize + 1u : _Newcapacity;
-        int _Newvec = (int)(_Newcapacity * 24u >= 4096u ? eke(_Newcapacity * 24u) : @new(_Newcapacity * 24u));
+        int _Newvec = (int)(_Newcapacity * 24u >= 4096u ? AllocateLargeBlock(_Newcapacity * 24u) : @new(_Newcapacity * 24u));
         int _Constructed = _Newvec + (int)_Whereptr - *(int*)a;
-        efs(_Constructed, _Val);
+        CopyConstructString(_Constructed, _Val);
         RelocateRecords((int*)a, _Whereptr, _Newvec, _Constructed + 24, _Newcapacity * 24u);
         return (std.at*)_Constructed;
     }
 
-    internal static Protocol.SupportedCommand* fxl(std.tg* a, uint _Whereptr, Protocol.SupportedCommand* _Val)
+    internal static Protocol.SupportedCommand* EmplaceReallocateSupportedCommand(std.tg* a, uint _Whereptr, Protocol.SupportedCommand* _Val)
     {
         uint _Oldsize = (uint)(*(int*)((nint)a + 4) - *(int*)a >> 6);
         if (_Oldsize == 67108863u) {
-            ecx();
+            _Xlength_error();
         }
 
         uint _Newcapacity = CalculateGrowth(a, _Oldsize + 1u);
         int _Newvec = (int)AllocateCommands((std.to*)a, _Newcapacity);
         int _Constructed = _Newvec + (int)_Whereptr - *(int*)a;
-        gum(_Constructed, _Val);
+        CopyConstructSupportedCommand(_Constructed, _Val);
         RelocateRecords((int*)a, _Whereptr, _Newvec, _Constructed + 64, _Newcapacity * 64u);
         return (Protocol.SupportedCommand*)_Constructed;
     }
 
-    internal static Protocol.FiscalRegisterPaymentTypeInfo* fxn(std.ti* a, uint _Whereptr, Protocol.FiscalRegisterPaymentTypeInfo* _Val)
+    internal static Protocol.FiscalRegisterPaymentTypeInfo* EmplaceReallocatePaymentTypeInfo(std.ti* a, uint _Whereptr, Protocol.FiscalRegisterPaymentTypeInfo* _Val)
     {
         uint _Oldsize = (uint)((*(int*)((nint)a + 4) - *(int*)a) / 56);
         if (_Oldsize == 76695844u) {
-            ecx();
+            _Xlength_error();
         }
 
         uint _Newcapacity = CalculatePaymentTypeGrowth(a, _Oldsize + 1u);
         int _Newvec = (int)AllocatePaymentTypes((std.tq*)a, _Newcapacity);
         int _Constructed = _Newvec + (int)_Whereptr - *(int*)a;
-        gas(_Constructed, _Val);
+        CopyConstructPaymentTypeInfo(_Constructed, _Val);
         RelocateRecords((int*)a, _Whereptr, _Newvec, _Constructed + 56, _Newcapacity * 56u);
         return (Protocol.FiscalRegisterPaymentTypeInfo*)_Constructed;
     }
@@ -355,35 +355,35 @@ internal unsafe partial class Module1
         *(a + 2) = _Newvec + (int)_Newbytes;
     }
 
-    internal static void ftq(std.zl* a, std.zu* _Al)
+    internal static void FreeTree(std.zl* a, std.zu* _Al)
     {
         std.zk* _Head = (std.zk*)*(int*)a;
         EraseTree(a, _Al, (std.zk*)*(int*)((nint)_Head + 4));
         delete(_Head, 24u);
     }
 
-    internal static void fts(std.zn* a, std.zv* _Al)
+    internal static void FreeTree(std.zn* a, std.zv* _Al)
     {
         std.zm* _Head = (std.zm*)*(int*)a;
         EraseTree(a, _Al, (std.zm*)*(int*)((nint)_Head + 4));
         delete(_Head, 24u);
     }
 
-    internal static void fue(std.pp* a, std.pz* _Al)
+    internal static void FreeTree(std.pp* a, std.pz* _Al)
     {
         std.po* _Head = (std.po*)*(int*)a;
         EraseTree(a, _Al, (std.po*)*(int*)((nint)_Head + 4));
         delete(_Head, 48u);
     }
 
-    internal static void ged(std.acm* a, std.acq* _Al)
+    internal static void FreeTree(std.acm* a, std.acq* _Al)
     {
         std.acl* _Head = (std.acl*)*(int*)a;
         EraseAclTree(a, _Al, (std.acl*)*(int*)((nint)_Head + 4));
         delete(_Head, 32u);
     }
 
-    internal static std.acl* geg(std.acq* _Al)
+    internal static std.acl* BuyHeadNode(std.acq* _Al)
     {
         std.acl* _Pnode = (std.acl*)@new(32u);
         *(int*)_Pnode = (int)_Pnode;
@@ -394,18 +394,18 @@ internal unsafe partial class Module1
         return _Pnode;
     }
 
-    internal static void fzy(std.zw* _Al, std.zo* _Ptr)
+    internal static void DestroyZoNode(std.zw* _Al, std.zo* _Ptr)
     {
         egi((std.at*)((nint)_Ptr + 16));
         delete(_Ptr, 44u);
     }
 
-    internal static void fya(std.pf* a, uint _Flags)
+    internal static void DestroyPf(std.pf* a, uint _Flags)
     {
         egi((std.at*)a);
     }
 
-    internal static void fue(uint _Ptr, int _Al)
+    internal static void DestroyPfNode(uint _Ptr, int _Al)
     {
         DestroyPfNode((std.pz*)_Al, (std.po*)_Ptr);
     }
@@ -419,20 +419,20 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void gbb(Wrappers.nq.nr* a)
+    internal static void DestroyNr(Wrappers.nq.nr* a)
     {
         egi((std.at*)((nint)a + 24));
         egi((std.at*)a);
     }
 
-    internal static void fwa(SparkDriverSettings* a)
+    internal static void DestroySettings(SparkDriverSettings* a)
     {
         for (int _Offset = 144; _Offset >= 0; _Offset -= 24) {
             egi((std.at*)((nint)a + _Offset));
         }
     }
 
-    internal static _bstr_t.Data_t* fhg(_bstr_t.Data_t* a, char* s, bool _Copy)
+    internal static _bstr_t.Data_t* InitBstrData(_bstr_t.Data_t* a, char* s, bool _Copy)
     {
         *(int*)a = (int)(_Copy ? SysAllocString(s) : s);
         *(int*)((nint)a + 4) = 0;
@@ -440,7 +440,7 @@ internal unsafe partial class Module1
         return a;
     }
 
-    internal static void fhh(uint a)
+    internal static void ReleaseBstrData(uint a)
     {
         if (--*(int*)(a + 8u) == 0) {
             SysFreeString((char*)*(int*)a);

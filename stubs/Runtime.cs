@@ -55,7 +55,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void* eke(uint size)
+    internal static void* AllocateLargeBlock(uint size)
     {
         return @new(size);
     }
@@ -81,12 +81,12 @@ internal unsafe partial class Module1
         delete(block);
     }
 
-    internal static void edc(uint block)
+    internal static void FreeBlock(uint block)
     {
         delete((void*)block);
     }
 
-    internal static void ecx()
+    internal static void _Xlength_error()
     {
         throw new InvalidOperationException("vector too long");
     }

@@ -30,12 +30,12 @@ public unsafe class BstrTests
     {
         char* owned = Native.Bstr("owned");
         int data = Native.Block(12u);
-        Module1.fhg((_bstr_t.Data_t*)data, owned, true);
+        Module1.InitBstrData((_bstr_t.Data_t*)data, owned, true);
         int copy = *(int*)data;
         Assert.NotEqual((int)owned, copy);
         Assert.Equal("owned", new string((char*)copy));
 
-        Module1.fhh((uint)data);
+        Module1.ReleaseBstrData((uint)data);
 
         Native.AssertFreed(16u, copy - 4, data);
         Assert.Equal("owned", new string(owned));
