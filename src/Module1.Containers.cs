@@ -413,8 +413,8 @@ internal partial class Module1
     {
         Protocol.CashRegisterVatData* _Mid;
         int _Start = *(int*)a;
-        var _Unused_capacity = (uint)((*(int*)((nint)a + 8) - _Start) / 104);
-        if (_Newsize > _Unused_capacity) {
+        var _Capacity = (uint)((*(int*)((nint)a + 8) - _Start) / 104);
+        if (_Newsize > _Capacity) {
             ClearAndReserveVatData(a, _Newsize);
             *(int*)((nint)a + 4) = CopyConstructVatDataRange(_First, _Newsize, *(int*)a, (std.tn*)a);
             return;
@@ -475,12 +475,12 @@ internal partial class Module1
     internal static unsafe std.at* EmplaceBackString(std.fc* a, std.at* b)
     {
         std.at** _Ptr;
-        uint _Count;
+        uint _Mylast;
         std.fc* _My_data;
 
         _My_data = (std.fc*)((nint)a + 4);
-        _Count = (uint)(*(int*)_My_data);
-        if (_Count != *(int*)((nint)a + 8)) {
+        _Mylast = (uint)(*(int*)_My_data);
+        if (_Mylast != *(int*)((nint)a + 8)) {
             _Ptr = (std.at**)_My_data;
             CopyConstructString(*(int*)_Ptr, b);
             int _Tmp;
@@ -489,15 +489,15 @@ internal partial class Module1
             return (std.at*)_Tmp;
         }
 
-        return EmplaceReallocateString(a, _Count, b);
+        return EmplaceReallocateString(a, _Mylast, b);
     }
 
     internal static unsafe void AssignSupportedCommandRange(std.tg* a, Protocol.SupportedCommand* _First, uint _Newsize)
     {
         Protocol.SupportedCommand* _Mid;
         int _Start = *(int*)a;
-        var _Unused_capacity = (uint)(*(int*)((nint)a + 8) - _Start >> 6);
-        if (_Newsize > _Unused_capacity) {
+        var _Capacity = (uint)(*(int*)((nint)a + 8) - _Start >> 6);
+        if (_Newsize > _Capacity) {
             ClearAndReserveSupportedCommands(a, _Newsize);
             *(int*)((nint)a + 4) = CopyConstructSupportedCommandRange(_First, _Newsize, *(int*)a, (std.to*)a);
             return;
@@ -558,12 +558,12 @@ internal partial class Module1
     internal static unsafe Protocol.SupportedCommand* EmplaceBackSupportedCommand(std.tg* a, Protocol.SupportedCommand* b)
     {
         Protocol.SupportedCommand** _Ptr;
-        uint _Count;
+        uint _Mylast;
         std.tg* _My_data;
 
         _My_data = (std.tg*)((nint)a + 4);
-        _Count = (uint)(*(int*)_My_data);
-        if (_Count != *(int*)((nint)a + 8)) {
+        _Mylast = (uint)(*(int*)_My_data);
+        if (_Mylast != *(int*)((nint)a + 8)) {
             _Ptr = (Protocol.SupportedCommand**)_My_data;
             CopyConstructSupportedCommand(*(int*)_Ptr, b);
             int _Tmp;
@@ -572,15 +572,15 @@ internal partial class Module1
             return (Protocol.SupportedCommand*)_Tmp;
         }
 
-        return EmplaceReallocateSupportedCommand(a, _Count, b);
+        return EmplaceReallocateSupportedCommand(a, _Mylast, b);
     }
 
     internal static unsafe void AssignTaxItemRange(std.th* a, Protocol.FiscalRegisterTaxItem* _First, uint _Newsize)
     {
         Protocol.FiscalRegisterTaxItem* _Mid;
         int _Start = *(int*)a;
-        var _Unused_capacity = (uint)((*(int*)((nint)a + 8) - _Start) / 72);
-        if (_Newsize > _Unused_capacity) {
+        var _Capacity = (uint)((*(int*)((nint)a + 8) - _Start) / 72);
+        if (_Newsize > _Capacity) {
             ClearAndReserveTaxItems(a, _Newsize);
             *(int*)((nint)a + 4) = CopyConstructTaxItemRange(_First, _Newsize, *(int*)a, (std.tp*)a);
             return;
@@ -641,12 +641,12 @@ internal partial class Module1
     internal static unsafe Protocol.FiscalRegisterPaymentTypeInfo* EmplaceBackPaymentTypeInfo(std.ti* a, Protocol.FiscalRegisterPaymentTypeInfo* b)
     {
         Protocol.FiscalRegisterPaymentTypeInfo** _Ptr;
-        uint _Count;
+        uint _Mylast;
         std.ti* _My_data;
 
         _My_data = (std.ti*)((nint)a + 4);
-        _Count = (uint)(*(int*)_My_data);
-        if (_Count != *(int*)((nint)a + 8)) {
+        _Mylast = (uint)(*(int*)_My_data);
+        if (_Mylast != *(int*)((nint)a + 8)) {
             _Ptr = (Protocol.FiscalRegisterPaymentTypeInfo**)_My_data;
             CopyConstructPaymentTypeInfo(*(int*)_Ptr, b);
             int _Tmp;
@@ -655,7 +655,7 @@ internal partial class Module1
             return (Protocol.FiscalRegisterPaymentTypeInfo*)_Tmp;
         }
 
-        return EmplaceReallocatePaymentTypeInfo(a, _Count, b);
+        return EmplaceReallocatePaymentTypeInfo(a, _Mylast, b);
     }
 
     /// <summary>поэлементно уничтожает без освобождения</summary>
@@ -753,9 +753,9 @@ internal partial class Module1
 
     internal static unsafe void DestroyElements(std.zy* a)
     {
-        uint _Count = (uint)(*(int*)((nint)a + 4));
-        if (_Count != 0u) {
-            DestroyPfNode(_Count, *(int*)a);
+        uint _Ptr = (uint)(*(int*)((nint)a + 4));
+        if (_Ptr != 0u) {
+            DestroyPfNode(_Ptr, *(int*)a);
         }
     }
 
@@ -1095,8 +1095,8 @@ internal partial class Module1
     {
         Protocol.RequiredParameter* _Mid;
         int _Start = *(int*)a;
-        var _Unused_capacity = (uint)((*(int*)((nint)a + 8) - _Start) / 100);
-        if (_Newsize > _Unused_capacity) {
+        var _Capacity = (uint)((*(int*)((nint)a + 8) - _Start) / 100);
+        if (_Newsize > _Capacity) {
             ClearAndReserveRequiredParameters(a, _Newsize);
             *(int*)((nint)a + 4) = CopyConstructRequiredParameterRange(_First, _Newsize, *(int*)a, (std.tm*)a);
             return;
