@@ -74,11 +74,11 @@ internal partial class Module1
     internal static unsafe void ShutdownDriverService(CSparkDriver* a)
     {
         if (*(byte*)((nint)a + 200) != 0) {
-            CSparkDriver* orderDiffRoot = (CSparkDriver*)((nint)a + 224);
-            GetOrderDiffService((zi*)orderDiffRoot).OrderChangedHandler = null;
-            GetOrderDiffService((zi*)orderDiffRoot).CheckPrinterAvailableHandler = null;
-            GetOrderDiffService((zi*)orderDiffRoot).GetPrinterAvailableDescriptionHandler = null;
-            GetOrderDiffService((zi*)orderDiffRoot).CheckSessionIsOpenHandler = null;
+            zi* orderDiffRoot = (zi*)((nint)a + 224);
+            GetOrderDiffService(orderDiffRoot).OrderChangedHandler = null;
+            GetOrderDiffService(orderDiffRoot).CheckPrinterAvailableHandler = null;
+            GetOrderDiffService(orderDiffRoot).GetPrinterAvailableDescriptionHandler = null;
+            GetOrderDiffService(orderDiffRoot).CheckSessionIsOpenHandler = null;
             ((System.ServiceModel.Channels.CommunicationObject)GetServiceHost((zj*)((nint)a + 220))).Close();
             *(sbyte*)((nint)a + 200) = 0;
         }
