@@ -1,4 +1,4 @@
-// Layout tags of the driver's native records: all access is by byte offset (shared/DESIGN.md, Types).
+// Layout tags of the driver's native records: all access is by byte offset.
 
 namespace std
 {
